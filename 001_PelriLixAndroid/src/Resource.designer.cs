@@ -156,6 +156,15 @@ namespace PelriLix.Android {
 			// aapt resource value: 0x7f020018
 			public const int thinblueline = 2130837528;
 			
+			// aapt resource value: 0x7f020019
+			public const int avatar = 2130837529;
+			
+			// aapt resource value: 0x7f020014
+			public const int star_gray = 2130837524;
+			
+			// aapt resource value: 0x7f020011
+			public const int star_orange = 2130837521;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -388,6 +397,78 @@ namespace PelriLix.Android {
 			// aapt resource value: 0x7f090046
 			public const int web = 2131296326;
 			
+			// aapt resource value: 0x7f09004a
+			public const int session_row_timeslot = 2131296330;
+			
+			// aapt resource value: 0x7f09004b
+			public const int row_track_indicator = 2131296331;
+			
+			// aapt resource value: 0x7f09004c
+			public const int row_number_box = 2131296332;
+			
+			// aapt resource value: 0x7f09004d
+			public const int row_month = 2131296333;
+			
+			// aapt resource value: 0x7f09004e
+			public const int row_monthday = 2131296334;
+			
+			// aapt resource value: 0x7f09004f
+			public const int row_none_session_title = 2131296335;
+			
+			// aapt resource value: 0x7f090050
+			public const int row_session_room = 2131296336;
+			
+			// aapt resource value: 0x7f090051
+			public const int row_room_panel = 2131296337;
+			
+			// aapt resource value: 0x7f090052
+			public const int row_track_panel = 2131296338;
+			
+			// aapt resource value: 0x7f090053
+			public const int row_session_track = 2131296339;
+			
+			// aapt resource value: 0x7f090054
+			public const int row_speakers_panel = 2131296340;
+			
+			// aapt resource value: 0x7f090055
+			public const int row_speakers = 2131296341;
+			
+			// aapt resource value: 0x7f090056
+			public const int row_favorite_symbol = 2131296342;
+			
+			// aapt resource value: 0x7f090057
+			public const int row_main_info_panel = 2131296343;
+			
+			// aapt resource value: 0x7f090058
+			public const int row_speakers_bigname = 2131296344;
+			
+			// aapt resource value: 0x7f090059
+			public const int row_speakers_small_subtext = 2131296345;
+			
+			// aapt resource value: 0x7f09005a
+			public const int row_speakers_avatar = 2131296346;
+			
+			// aapt resource value: 0x7f09005b
+			public const int activationHeaderText = 2131296347;
+			
+			// aapt resource value: 0x7f09005c
+			public const int activationHeaderExplain = 2131296348;
+			
+			// aapt resource value: 0x7f09005d
+			public const int activationInputPinExplain = 2131296349;
+			
+			// aapt resource value: 0x7f09005e
+			public const int activationNoPin = 2131296350;
+			
+			// aapt resource value: 0x7f09005f
+			public const int activationInputPin = 2131296351;
+			
+			// aapt resource value: 0x7f090060
+			public const int activationGetPin = 2131296352;
+			
+			// aapt resource value: 0x7f090046
+			public const int webView = 2131296326;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -461,6 +542,24 @@ namespace PelriLix.Android {
 			// aapt resource value: 0x7f030014
 			public const int WebView = 2130903060;
 			
+			// aapt resource value: 0x7f030015
+			public const int daysListRow = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int slot_separator = 2130903062;
+			
+			// aapt resource value: 0x7f030017
+			public const int session_list_row = 2130903063;
+			
+			// aapt resource value: 0x7f030018
+			public const int speakerListRow = 2130903064;
+			
+			// aapt resource value: 0x7f030019
+			public const int VotingWebLayout = 2130903065;
+			
+			// aapt resource value: 0x7f03001a
+			public const int VotingActivationLayout = 2130903066;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -528,6 +627,27 @@ namespace PelriLix.Android {
 			
 			// aapt resource value: 0x7f05000e
 			public const int validatingPin_finishedFail = 2131034126;
+			
+			// aapt resource value: 0x7f05000f
+			public const int ActivationHeader = 2131034127;
+			
+			// aapt resource value: 0x7f050010
+			public const int ActivationHeaderExplain = 2131034128;
+			
+			// aapt resource value: 0x7f050011
+			public const int ActivationInputPinExplain = 2131034129;
+			
+			// aapt resource value: 0x7f050012
+			public const int ActivationNoPin = 2131034130;
+			
+			// aapt resource value: 0x7f050013
+			public const int ActivationTryingPin = 2131034131;
+			
+			// aapt resource value: 0x7f050014
+			public const int ActivationPINOk = 2131034132;
+			
+			// aapt resource value: 0x7f050015
+			public const int ActivationPINError = 2131034133;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

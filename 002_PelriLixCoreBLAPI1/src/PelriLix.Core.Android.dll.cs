@@ -29,6 +29,12 @@ namespace PelriLix.Core.BL.API1
         [XmlElement]
         public string LogoURL { get; set; }
 
+        [XmlElement]
+        public bool IsVotingAnonymous { get; set; }
+
+        [XmlElement]
+        public string ConfURL { get; set; }
+
         /// <summary>
         /// Not stored in SQLite; sessions, speakers and links are kept in their own tables.
         /// </summary>
@@ -55,6 +61,15 @@ namespace PelriLix.Core.BL.API1
     {
         [XmlElement]
         public int ID { get; set; }
+
+        public int SessionID { get { return ID; } }
+
+        /// <summary>
+        /// The speakers' names as one string, e.g. "Anna Smith, John Doe"; not in the feed, filled
+        /// from SessionSpeakers when the feed is stored.
+        /// </summary>
+        [XmlIgnore]
+        public string SessionSpeakers { get; set; }
 
         [XmlElement]
         public DateTime StartDateTime { get; set; }
