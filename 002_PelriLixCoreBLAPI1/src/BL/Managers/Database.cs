@@ -11,7 +11,8 @@ namespace PelriLix.Core.BL.Managers
     /// </summary>
     public static class Database
     {
-        public static string DatabasePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PelriLix.db3");
+        public static string DatabasePath = Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create), "PelriLix.db3");
         private static SQLiteConnection connection;
 
         internal static T Run<T>(Func<SQLiteConnection, T> job)
