@@ -138,7 +138,6 @@ namespace Android.Webkit
 {
     public enum CacheModes
     {
-        Default = -1,
         NoCache = 2
     }
 

@@ -216,9 +216,7 @@ namespace Android.Widget
     {
         public enum BufferType
         {
-            Normal,
-            Spannable,
-            Editable
+            Normal
         }
 
         public string Text { get; set; }
