@@ -90,8 +90,17 @@ namespace PelriLix.Tests
             UpdateManager.UpdateConference();
             var main = Launch(typeof(MainActivity));
             Tap(List(Resource.Id.flyout), 2);
-            var code = main.FindViewById<EditText>(Resource.Id.activationInputPin);
+            var checkedCode = false;
+            UpdateManager.UpdateFinished += (sender, e) => main.RunOnUiThread(() => checkedCode = true);
+            main.FindViewById<Button>(Resource.Id.activationGetPin).PerformClick();
+            // Leaving the screen while the code is checked drops the result.
+            Tap(List(Resource.Id.flyout), 0);
+            Assert.True(Platform.Pump(() => checkedCode));
+            Assert.Single(Platform.Toasts);
+            Platform.Toasts.Clear();
 
+            Tap(List(Resource.Id.flyout), 2);
+            var code = main.FindViewById<EditText>(Resource.Id.activationInputPin);
             code.Text = "1111";
             main.FindViewById<Button>(Resource.Id.activationGetPin).PerformClick();
             Assert.True(Platform.Pump(() => Platform.Toasts.Count == 2));

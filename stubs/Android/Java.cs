@@ -95,6 +95,8 @@ namespace Android.Graphics
     {
         private uint argb;
 
+        public static Color Transparent => new Color();
+
         /// <summary>
         /// Takes #RRGGBB and #AARRGGBB; colour names aren't known here.
         /// </summary>

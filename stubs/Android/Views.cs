@@ -219,7 +219,7 @@ namespace Android.Widget
             Normal
         }
 
-        public string Text { get; set; }
+        public string Text { get; set; } = "";
 
         public void SetText(string text, BufferType type)
         {
@@ -415,6 +415,7 @@ namespace Android.Support.V4.App
             {
                 Detach(old);
                 containers.Remove(old);
+                old.Activity = null;
             }
             containers[fragment] = containerViewId;
             fragment.Activity = activity;

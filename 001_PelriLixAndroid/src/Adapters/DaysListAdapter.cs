@@ -74,7 +74,8 @@ namespace PelriLix.Android.Adapters
                 monthday.Visibility = ViewStates.Gone;
                 trackIndicatorView.Visibility = ViewStates.Gone;
                 // Any failure here (no session with a colour, or a string Color.ParseColor
-                // rejects) leaves the bar with its previous background.
+                // rejects) leaves the bar cleared of a recycled row's colour.
+                grayBarImage.SetBackgroundColor(Color.Transparent);
                 try
                 {
                     // FirstOrDefault returns null when no session has a colour, and reading

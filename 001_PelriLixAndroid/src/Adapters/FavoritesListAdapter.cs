@@ -157,10 +157,14 @@ namespace PelriLix.Android.Adapters
                     normalSessionHolder.trackTextView.SetText(s.TrackName, TextView.BufferType.Normal);
                 }
 
-                // With no colour the indicator keeps whatever colour a recycled row last set.
+                // With no colour the indicator is cleared of whatever colour a recycled row last set.
                 if (!String.IsNullOrEmpty(s.TrackColor))
                 {
                     normalSessionHolder.trackImageView.SetBackgroundColor(Color.ParseColor(s.TrackColor));
+                }
+                else
+                {
+                    normalSessionHolder.trackImageView.SetBackgroundColor(Color.Transparent);
                 }
 
                 if ((s.SessionSpeakers == "") || (s.SessionSpeakers == null))

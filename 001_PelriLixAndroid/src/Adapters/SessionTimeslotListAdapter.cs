@@ -61,11 +61,11 @@ namespace PelriLix.Android.Adapters
         }
 
         /// <summary>
-        /// Returns true while IsEnabled disables header rows.
+        /// Returns false, as IsEnabled disables header rows.
         /// </summary>
         public override bool AreAllItemsEnabled()
         {
-            return true;
+            return false;
         }
 
         public override bool IsEnabled(int position)
@@ -158,11 +158,14 @@ namespace PelriLix.Android.Adapters
                     normalSessionHolder.trackTextView.SetText(s.TrackName, TextView.BufferType.Normal);
                 }
 
-                // An empty colour leaves the indicator with the colour from the previous use of a
-                // recycled row.
+                // An empty colour clears the colour from the previous use of a recycled row.
                 if (!String.IsNullOrEmpty(s.TrackColor))
                 {
                     normalSessionHolder.trackImageView.SetBackgroundColor(Color.ParseColor(s.TrackColor));
+                }
+                else
+                {
+                    normalSessionHolder.trackImageView.SetBackgroundColor(Color.Transparent);
                 }
 
                 if ((s.SessionSpeakers == "") || (s.SessionSpeakers == null))

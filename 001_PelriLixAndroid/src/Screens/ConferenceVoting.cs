@@ -81,7 +81,8 @@ namespace PelriLix.Android.Screens
                         //Close the soft keyboard
                         var inputManager = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
                         inputManager.HideSoftInputFromWindow(pinToValidate.WindowToken, HideSoftInputFlags.None);
-                        //Try to get the right PIN from the content updater
+                        //Try to get the right PIN from the content updater; a second tap doesn't subscribe twice
+                        UpdateManager.UpdateFinished -= HandleFinishedUpdate;
                         UpdateManager.UpdateFinished += HandleFinishedUpdate;
                         // The code is checked off the UI thread; the result arrives through
                         // UpdateFinished, handled in HandleFinishedUpdate.
@@ -99,10 +100,23 @@ namespace PelriLix.Android.Screens
 
         void HandleFinishedUpdate(Object sender, UpdateFinishedEventArgs e)
         {
+            // Unsubscribing keeps later updates from reaching this fragment once the
+            // result has arrived.
+            UpdateManager.UpdateFinished -= HandleFinishedUpdate;
+            // A screen left before the check finished has no activity: the result is dropped.
+            var activity = Activity;
+            if (activity == null)
+            {
+                return;
+            }
             // UpdateFinished may be raised on the worker thread, so toasts and the fragment
             // transaction are posted to the UI thread.
-            Activity.RunOnUiThread(() =>
+            activity.RunOnUiThread(() =>
                 {
+                    if (Activity == null)
+                    {
+                        return;
+                    }
                     if (e.Success)
                     {
                         //The correct PIN was entered, show the result
@@ -117,9 +131,6 @@ namespace PelriLix.Android.Screens
                     {//Tell the user something went wrong
                         Toast.MakeText(Activity, Resource.String.ActivationPINError, ToastLength.Long).Show();
                     }
-                    // Unsubscribing keeps later updates from reaching this fragment once the
-                    // result has been handled.
-                    UpdateManager.UpdateFinished -= HandleFinishedUpdate;
                 });
         }
 
