@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Android.App;
 using Android.Views;
@@ -91,11 +92,13 @@ namespace PelriLix.Tests
             var main = Launch(typeof(MainActivity));
             Tap(List(Resource.Id.flyout), 2);
             var checkedCode = false;
-            UpdateManager.UpdateFinished += (sender, e) => main.RunOnUiThread(() => checkedCode = true);
+            EventHandler<UpdateFinishedEventArgs> checkFinished = (sender, e) => main.RunOnUiThread(() => checkedCode = true);
+            UpdateManager.UpdateFinished += checkFinished;
             main.FindViewById<Button>(Resource.Id.activationGetPin).PerformClick();
             // Leaving the screen while the code is checked drops the result.
             Tap(List(Resource.Id.flyout), 0);
             Assert.True(Platform.Pump(() => checkedCode));
+            UpdateManager.UpdateFinished -= checkFinished;
             Assert.Single(Platform.Toasts);
             Platform.Toasts.Clear();
 
