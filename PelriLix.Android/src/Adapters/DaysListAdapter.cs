@@ -52,7 +52,7 @@ namespace PelriLix.Android.Adapters
             
             var dayName = view.FindViewById<TextView>(Resource.Id.session_row_timeslot);
             var grayBarImage = view.FindViewById<ImageView>(Resource.Id.row_track_indicator);
-            var trackIndicatorView = view.FindViewById<ImageView>(Resource.Id.row_number_box);
+            var numberBoxView = view.FindViewById<ImageView>(Resource.Id.row_number_box);
 
             dayName.SetText(sessionGroup.GroupHeader, TextView.BufferType.Normal);
 
@@ -72,7 +72,7 @@ namespace PelriLix.Android.Adapters
                 var monthday = view.FindViewById<TextView>(Resource.Id.row_monthday);
                 month.Visibility = ViewStates.Gone;
                 monthday.Visibility = ViewStates.Gone;
-                trackIndicatorView.Visibility = ViewStates.Gone;
+                numberBoxView.Visibility = ViewStates.Gone;
                 // Any failure here (no session with a colour, or a string Color.ParseColor
                 // rejects) leaves the bar cleared of a recycled row's colour.
                 grayBarImage.SetBackgroundColor(Color.Transparent);

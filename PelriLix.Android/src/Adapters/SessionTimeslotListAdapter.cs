@@ -218,10 +218,10 @@ namespace PelriLix.Android.Adapters
             {
                 tag.favoriteButton.SetBackgroundResource(Resource.Drawable.star_orange);
 
-                Favorite session = new Favorite();
-                session.SessionID = tag.sessionID;
+                Favorite favorite = new Favorite();
+                favorite.SessionID = tag.sessionID;
 
-                FavoritesManager.AddFavoriteSession(session);
+                FavoritesManager.AddFavoriteSession(favorite);
             }
             else
             {
