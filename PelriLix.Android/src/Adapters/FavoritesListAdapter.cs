@@ -38,7 +38,7 @@ namespace PelriLix.Android.Adapters
             var sessionsForFavorites = allSessions.Where(s => favoriteIDs.Contains(s.SessionID))
                                                     .GroupBy(s => s.StartDateTime.Ticks)
                                                     .OrderBy(g => g.Key)
-                                                    .Select(g => new SessionTimeslot(new DateTime(g.Key).ToString("dddd HH:mm"), g.Select(hs => hs)));
+                                                    .Select(g => new SessionTimeslot(new DateTime(g.Key).ToString("dddd HH:mm"), g));
 
             // Rows hold either a string header or a Session; GetView and the indexer tell them
             // apart by type.
@@ -181,12 +181,10 @@ namespace PelriLix.Android.Adapters
                 if (isFavorite)
                 {
                     normalSessionHolder.favoriteButton.SetBackgroundResource(Resource.Drawable.star_orange);
-                    isFavorite = true;
                 }
                 else
                 {
                     normalSessionHolder.favoriteButton.SetBackgroundResource(Resource.Drawable.star_gray);
-                    isFavorite = false;
                 }
 
                 normalSessionHolder.sessionID = s.SessionID;

@@ -45,7 +45,6 @@ namespace PelriLix.Android.Adapters
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var item = speakers[position];
             SpeakerListViewHolder theHolder = null;
             View view = convertView;
 

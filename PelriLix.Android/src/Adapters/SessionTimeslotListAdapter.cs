@@ -181,12 +181,10 @@ namespace PelriLix.Android.Adapters
                 if (isFavorite)
                 {
                     normalSessionHolder.favoriteButton.SetBackgroundResource(Resource.Drawable.star_orange);
-                    isFavorite = true;
                 }
                 else
                 {
                     normalSessionHolder.favoriteButton.SetBackgroundResource(Resource.Drawable.star_gray);
-                    isFavorite = false;
                 }
 
                 normalSessionHolder.sessionID = s.SessionID;

@@ -96,8 +96,7 @@ namespace PelriLix.Android.Screens
         }
 
         /// <summary>
-        /// Throws ActivityNotFoundException if nothing handles the URL, since no catch is shown
-        /// here.
+        /// Throws ActivityNotFoundException if nothing handles the URL.
         /// </summary>
         public void openWebURL(string inURL)
         {
